@@ -57,5 +57,76 @@ namespace Turtle.Tests
                 Assert.Same(form.Canvas.Image, pictureBox.Image);
             }
         }
+
+        [Fact]
+        public void MoveLimitStopsEveryLaterForward()
+        {
+            const string script = "pen(1) forward(10) forward(10) pen(0) forward(10) pen(1) forward(10)";
+
+            using (MainForm form = new MainForm())
+            {
+                Run(form, script, 2);
+                Assert.Equal(new Point(350, 330), form.Canvas.Position);
+                Assert.Equal(Color.Black.ToArgb(), Pixel(form, 350, 335).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), Pixel(form, 350, 315).ToArgb());
+
+                Run(form, script, 0);
+                Assert.Equal(new Point(350, 310), form.Canvas.Position);
+                Assert.Equal(Color.White.ToArgb(), Pixel(form, 350, 325).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), Pixel(form, 350, 315).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void SaveWritesTheDrawnPicture()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                using (MainForm form = new MainForm())
+                {
+                    Run(form, "pen(1) forward(100)", 0);
+                    typeof(MainForm).GetMethod("Save", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { path });
+                }
+
+                using (Bitmap saved = new Bitmap(path))
+                {
+                    Assert.Equal(new Size(700, 700), saved.Size);
+                    Assert.Equal(Color.Black.ToArgb(), saved.GetPixel(350, 300).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), saved.GetPixel(300, 300).ToArgb());
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ParserReadsOnlyLowercaseWordsAndLeadingMinus()
+        {
+            using (MainForm form = new MainForm())
+            {
+                // "Forward" je slovo "orward" a "Xright" slovo "right".
+                Run(form, "pen(1) Forward(100) Xright(90) forward(10)", 0);
+                Assert.Equal(new Point(360, 350), form.Canvas.Position);
+
+                // "5-3" je 5 a potom -3.
+                Run(form, "pen(1) forward(5-3)", 0);
+                Assert.Equal(new Point(350, 345), form.Canvas.Position);
+            }
+        }
+
+        [Fact]
+        public void CommandTakesFirstNumberUnlessRightBracketComesFirst()
+        {
+            using (MainForm form = new MainForm())
+            {
+                Run(form, "7 ) ( pen(1) pen() forward by (( 10)", 0);
+                Assert.Equal(new Point(350, 340), form.Canvas.Position);
+                Assert.Equal(Color.Black.ToArgb(), Pixel(form, 350, 345).ToArgb());
+            }
+        }
     }
 }
