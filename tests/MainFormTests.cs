@@ -7,7 +7,7 @@ using Xunit;
 namespace Turtle.Tests
 {
     /// <summary>
-    /// Testy úloh hlavního okna: načtení a vykreslení souboru.
+    /// Testy úloh hlavního okna (načtení, limit tahů, uložení) a pravidel čtení souboru.
     /// </summary>
     public class MainFormTests
     {
@@ -17,7 +17,7 @@ namespace Turtle.Tests
         /// <param name="form">Hlavní okno.</param>
         /// <param name="script">Text skriptu.</param>
         /// <param name="stepCount">Počet povolených tahů.</param>
-        internal static void Run(MainForm form, string script, int stepCount)
+        private static void Run(MainForm form, string script, int stepCount)
         {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, script);
@@ -35,7 +35,7 @@ namespace Turtle.Tests
         /// <summary>
         /// Vrátí barvu bodu na plátně okna.
         /// </summary>
-        internal static Color Pixel(MainForm form, int x, int y)
+        private static Color Pixel(MainForm form, int x, int y)
         {
             return ((Bitmap)form.Canvas.Image).GetPixel(x, y);
         }
