@@ -83,7 +83,7 @@ namespace Turtle
             // The canvas matches the 700 by 700 picture box, and the turtle starts at its centre.
             this.bitmap = new Bitmap(700, 700);
             // All drawing goes to this copy, not to bitmap, and Image returns it.
-            this.image = Image.FromHbitmap(bitmap.GetHbitmap());
+            this.image = new Bitmap(bitmap);
 
             using (Graphics graphics = Graphics.FromImage(this.image))
             {

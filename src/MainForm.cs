@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Turtle
@@ -66,6 +68,7 @@ namespace Turtle
         {
             // Each run starts from a fresh canvas, so the turtle is back at the centre, facing up,
             // with the pen raised and no moves counted.
+            Canvas previous = this.Canvas;
             this.Canvas = new Canvas();
             this.Canvas.MaxStepCount = stepCount;
 
@@ -108,6 +111,12 @@ namespace Turtle
 
             // The picture is replaced only after the whole file has been read.
             this.pictureBox1.Image = this.Canvas.Image;
+
+            // The previous canvas is no longer shown, so its bitmaps are released.
+            if (previous != null)
+            {
+                previous.Dispose();
+            }
         }
 
         /// <summary>
@@ -121,7 +130,15 @@ namespace Turtle
             {
                 MessageBox.Show("Musíš vybrat soubor!");
             }
-            else this.Canvas.Image.Save(path);
+            else
+            {
+                // The format follows the extension, which the dialog takes from the chosen type;
+                // any other extension is saved as PNG.
+                string extension = Path.GetExtension(path).ToLowerInvariant();
+                ImageFormat format = extension == ".gif" ? ImageFormat.Gif
+                    : extension == ".bmp" ? ImageFormat.Bmp : ImageFormat.Png;
+                this.Canvas.Image.Save(path, format);
+            }
         }
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -55,6 +57,11 @@ namespace Turtle.Tests
                 PictureBox pictureBox = (PictureBox)typeof(MainForm)
                     .GetField("pictureBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 Assert.Same(form.Canvas.Image, pictureBox.Image);
+
+                // Další načtení uvolní předchozí plátno.
+                Canvas first = form.Canvas;
+                Run(form, "pen(1) forward(10)", 0);
+                Assert.Throws<ArgumentException>(() => first.Image.Width);
             }
         }
 
@@ -86,8 +93,18 @@ namespace Turtle.Tests
                 using (MainForm form = new MainForm())
                 {
                     Run(form, "pen(1) forward(100)", 0);
-                    typeof(MainForm).GetMethod("Save", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(form, new object[] { path });
+                    MethodInfo save = typeof(MainForm).GetMethod("Save", BindingFlags.Instance | BindingFlags.NonPublic);
+                    save.Invoke(form, new object[] { path });
+                    save.Invoke(form, new object[] { path + ".gif" });
+                    save.Invoke(form, new object[] { path + ".bmp" });
+                }
+
+                // Formát se řídí příponou souboru.
+                using (Image gif = Image.FromFile(path + ".gif"))
+                using (Image bmp = Image.FromFile(path + ".bmp"))
+                {
+                    Assert.Equal(ImageFormat.Gif.Guid, gif.RawFormat.Guid);
+                    Assert.Equal(ImageFormat.Bmp.Guid, bmp.RawFormat.Guid);
                 }
 
                 using (Bitmap saved = new Bitmap(path))
@@ -100,6 +117,8 @@ namespace Turtle.Tests
             finally
             {
                 File.Delete(path);
+                File.Delete(path + ".gif");
+                File.Delete(path + ".bmp");
             }
         }
 
