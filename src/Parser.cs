@@ -53,13 +53,13 @@ namespace Turtle
             while ((symbol = this.Stream.ReadByte()) != -1)
             {
                 // Only lowercase a to z form words, so "Forward" yields the word "orward".
-                if (symbol >= 97 && symbol <= 122)
+                if (symbol >= 'a' && symbol <= 'z')
                 {
                     var text = new StringBuilder(Convert.ToString(Convert.ToChar(symbol)));
 
                     while ((symbol = this.Stream.ReadByte()) != -1)
                     {
-                        if (symbol >= 97 && symbol <= 122)
+                        if (symbol >= 'a' && symbol <= 'z')
                         {
                             text.Append(Convert.ToChar(symbol));
                         }
@@ -71,21 +71,19 @@ namespace Turtle
                     if (symbol != -1)
                         this.Stream.Seek(-1, SeekOrigin.Current);
 
-                    string textString = text.ToString();
-
-                    return new Token(TokenType.String, textString);
+                    return new Token(TokenType.String, text.ToString());
                 }
 
                 // A minus is accepted only as the first character, so "5-3" gives 5 and then -3.
                 // Convert.ToInt32 throws for a lone "-" or a value outside the int range, and that
                 // exception leaves this method.
-                if ((symbol >= 48 && symbol <= 57) || symbol == 45)
+                if ((symbol >= '0' && symbol <= '9') || symbol == '-')
                 {
                     StringBuilder number = new StringBuilder(Convert.ToString(Convert.ToChar(symbol)));
 
                     while ((symbol = this.Stream.ReadByte()) != -1)
                     {
-                        if (symbol >= 48 && symbol <= 57)
+                        if (symbol >= '0' && symbol <= '9')
                         {
                             number.Append(Convert.ToChar(symbol));
                         }
@@ -99,12 +97,12 @@ namespace Turtle
                     return new Token(TokenType.Number, Convert.ToInt32(number.ToString()));
                 }
 
-                if (symbol == 40)
+                if (symbol == '(')
                 {
                     return new Token(TokenType.LeftBracket);
                 }
 
-                if (symbol == 41)
+                if (symbol == ')')
                 {
                     return new Token(TokenType.RightBracket);
                 }
