@@ -122,7 +122,7 @@ namespace Turtle
                     return;
                 case "pen":
                     // Any positive argument lowers the pen; zero or a negative argument raises it.
-                    this.PenState = (arg > 0 ? true : false);
+                    this.PenState = arg > 0;
                     return;
                 case "forward":
                     // A limit of zero means no limit. Otherwise, once StepCount reaches the limit,

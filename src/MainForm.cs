@@ -95,9 +95,7 @@ namespace Turtle
 
                                 if (token.Type == TokenType.Number)
                                 {
-                                    int commandArgument = token.Value;
-
-                                    this.Canvas.Execute(commandName, commandArgument);
+                                    this.Canvas.Execute(commandName, token.Value);
 
                                     break;
                                 }
